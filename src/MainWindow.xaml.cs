@@ -139,6 +139,7 @@ namespace 会议倒计时器_cj
             // as elapsed time. over_flag = 1 keeps the alert from firing immediately.
             dt = System.DateTime.Now.AddMinutes(0);
             over_flag = 1;
+            aTimer?.Dispose();
             aTimer = null;
             aTimer = new System.Timers.Timer(1000);
             aTimer.Elapsed += new ElapsedEventHandler(OnTimedEvent);
@@ -157,6 +158,7 @@ namespace 会议倒计时器_cj
             // pattern.
             dt = System.DateTime.Now.AddMinutes(1);
             dt = dt.AddSeconds(1);
+            aTimer?.Dispose();
             aTimer = null;
             aTimer = new System.Timers.Timer(1000);
             aTimer.Elapsed += new ElapsedEventHandler(OnTimedEvent);
@@ -171,6 +173,7 @@ namespace 会议倒计时器_cj
             over_flag = 0;
             dt = System.DateTime.Now.AddMinutes(2);
             dt = dt.AddSeconds(1);
+            aTimer?.Dispose();
             aTimer = null;
             aTimer = new System.Timers.Timer(1000);
             aTimer.Elapsed += new ElapsedEventHandler(OnTimedEvent);
@@ -185,6 +188,7 @@ namespace 会议倒计时器_cj
             over_flag = 0;
             dt = System.DateTime.Now.AddMinutes(3);
             dt = dt.AddSeconds(1);
+            aTimer?.Dispose();
             aTimer = null;
             aTimer = new System.Timers.Timer(1000);
             aTimer.Elapsed += new ElapsedEventHandler(OnTimedEvent);
@@ -199,6 +203,7 @@ namespace 会议倒计时器_cj
             over_flag = 0;
             dt = System.DateTime.Now.AddMinutes(4);
             dt = dt.AddSeconds(1);
+            aTimer?.Dispose();
             aTimer = null;
             aTimer = new System.Timers.Timer(1000);
             aTimer.Elapsed += new ElapsedEventHandler(OnTimedEvent);
@@ -212,6 +217,7 @@ namespace 会议倒计时器_cj
             over_flag = 0;
             dt = System.DateTime.Now.AddMinutes(5);
             dt = dt.AddSeconds(1);
+            aTimer?.Dispose();
             aTimer = null;
             aTimer = new System.Timers.Timer(1000);
             aTimer.Elapsed += new ElapsedEventHandler(OnTimedEvent);
@@ -226,6 +232,7 @@ namespace 会议倒计时器_cj
             over_flag = 0;
             dt = System.DateTime.Now.AddMinutes(6);
             dt = dt.AddSeconds(1);
+            aTimer?.Dispose();
             aTimer = null;
             aTimer = new System.Timers.Timer(1000);
             aTimer.Elapsed += new ElapsedEventHandler(OnTimedEvent);
@@ -239,6 +246,7 @@ namespace 会议倒计时器_cj
             over_flag = 0;
             dt = System.DateTime.Now.AddMinutes(7);
             dt = dt.AddSeconds(1);
+            aTimer?.Dispose();
             aTimer = null;
             aTimer = new System.Timers.Timer(1000);
             aTimer.Elapsed += new ElapsedEventHandler(OnTimedEvent);
@@ -252,6 +260,7 @@ namespace 会议倒计时器_cj
             over_flag = 0;
             dt = System.DateTime.Now.AddMinutes(8);
             dt = dt.AddSeconds(1);
+            aTimer?.Dispose();
             aTimer = null;
             aTimer = new System.Timers.Timer(1000);
             aTimer.Elapsed += new ElapsedEventHandler(OnTimedEvent);
@@ -265,6 +274,7 @@ namespace 会议倒计时器_cj
             over_flag = 0;
             dt = System.DateTime.Now.AddMinutes(9);
             dt = dt.AddSeconds(1);
+            aTimer?.Dispose();
             aTimer = null;
             aTimer = new System.Timers.Timer(1000);
             aTimer.Elapsed += new ElapsedEventHandler(OnTimedEvent);
@@ -280,6 +290,7 @@ namespace 会议倒计时器_cj
             over_flag = 0;
             dt = System.DateTime.Now.AddMinutes(10);
             dt = dt.AddSeconds(1);
+            aTimer?.Dispose();
             aTimer = null;
             aTimer = new System.Timers.Timer(1000);
             aTimer.Elapsed += new ElapsedEventHandler(OnTimedEvent);
@@ -294,6 +305,7 @@ namespace 会议倒计时器_cj
             over_flag = 0;
             dt = System.DateTime.Now.AddMinutes(12);
             dt = dt.AddSeconds(1);
+            aTimer?.Dispose();
             aTimer = null;
             aTimer = new System.Timers.Timer(1000);
             aTimer.Elapsed += new ElapsedEventHandler(OnTimedEvent);
@@ -307,6 +319,7 @@ namespace 会议倒计时器_cj
             over_flag = 0;
             dt = System.DateTime.Now.AddMinutes(15);
             dt = dt.AddSeconds(1);
+            aTimer?.Dispose();
             aTimer = null;
             aTimer = new System.Timers.Timer(1000);
             aTimer.Elapsed += new ElapsedEventHandler(OnTimedEvent);
@@ -321,6 +334,7 @@ namespace 会议倒计时器_cj
             over_flag = 0;
             dt = System.DateTime.Now.AddMinutes(20);
             dt = dt.AddSeconds(1);
+            aTimer?.Dispose();
             aTimer = null;
             aTimer = new System.Timers.Timer(1000);
             aTimer.Elapsed += new ElapsedEventHandler(OnTimedEvent);
@@ -335,6 +349,7 @@ namespace 会议倒计时器_cj
             over_flag = 0;
             dt = System.DateTime.Now.AddMinutes(25);
             dt = dt.AddSeconds(1);
+            aTimer?.Dispose();
             aTimer = null;
             aTimer = new System.Timers.Timer(1000);
             aTimer.Elapsed += new ElapsedEventHandler(OnTimedEvent);
@@ -348,6 +363,7 @@ namespace 会议倒计时器_cj
             over_flag = 0;
             dt = System.DateTime.Now.AddMinutes(30);
             dt = dt.AddSeconds(1);
+            aTimer?.Dispose();
             aTimer = null;
             aTimer = new System.Timers.Timer(1000);
             aTimer.Elapsed += new ElapsedEventHandler(OnTimedEvent);
@@ -362,6 +378,7 @@ namespace 会议倒计时器_cj
             over_flag = 0;
             dt = System.DateTime.Now.AddMinutes(35);
             dt = dt.AddSeconds(1);
+            aTimer?.Dispose();
             aTimer = null;
             aTimer = new System.Timers.Timer(1000);
             aTimer.Elapsed += new ElapsedEventHandler(OnTimedEvent);
@@ -376,6 +393,7 @@ namespace 会议倒计时器_cj
             over_flag = 0;
             dt = System.DateTime.Now.AddMinutes(40);
             dt = dt.AddSeconds(1);
+            aTimer?.Dispose();
             aTimer = null;
             aTimer = new System.Timers.Timer(1000);
             aTimer.Elapsed += new ElapsedEventHandler(OnTimedEvent);
@@ -390,6 +408,7 @@ namespace 会议倒计时器_cj
             over_flag = 0;
             dt = System.DateTime.Now.AddMinutes(45);
             dt = dt.AddSeconds(1);
+            aTimer?.Dispose();
             aTimer = null;
             aTimer = new System.Timers.Timer(1000);
             aTimer.Elapsed += new ElapsedEventHandler(OnTimedEvent);
@@ -404,6 +423,7 @@ namespace 会议倒计时器_cj
             over_flag = 0;
             dt = System.DateTime.Now.AddMinutes(50);
             dt = dt.AddSeconds(1);
+            aTimer?.Dispose();
             aTimer = null;
             aTimer = new System.Timers.Timer(1000);
             aTimer.Elapsed += new ElapsedEventHandler(OnTimedEvent);
@@ -417,6 +437,7 @@ namespace 会议倒计时器_cj
             over_flag = 0;
             dt = System.DateTime.Now.AddMinutes(55);
             dt = dt.AddSeconds(1);
+            aTimer?.Dispose();
             aTimer = null;
             aTimer = new System.Timers.Timer(1000);
             aTimer.Elapsed += new ElapsedEventHandler(OnTimedEvent);
@@ -431,6 +452,7 @@ namespace 会议倒计时器_cj
             over_flag = 0;
             dt = System.DateTime.Now.AddMinutes(60);
             dt = dt.AddSeconds(1);
+            aTimer?.Dispose();
             aTimer = null;
             aTimer = new System.Timers.Timer(1000);
             aTimer.Elapsed += new ElapsedEventHandler(OnTimedEvent);
@@ -444,6 +466,7 @@ namespace 会议倒计时器_cj
             over_flag = 0;
             dt = System.DateTime.Now.AddMinutes(65);
             dt = dt.AddSeconds(1);
+            aTimer?.Dispose();
             aTimer = null;
             aTimer = new System.Timers.Timer(1000);
             aTimer.Elapsed += new ElapsedEventHandler(OnTimedEvent);
@@ -458,6 +481,7 @@ namespace 会议倒计时器_cj
             over_flag = 0;
             dt = System.DateTime.Now.AddMinutes(70);
             dt = dt.AddSeconds(1);
+            aTimer?.Dispose();
             aTimer = null;
             aTimer = new System.Timers.Timer(1000);
             aTimer.Elapsed += new ElapsedEventHandler(OnTimedEvent);
@@ -472,6 +496,7 @@ namespace 会议倒计时器_cj
             over_flag = 0;
             dt = System.DateTime.Now.AddMinutes(80);
             dt = dt.AddSeconds(1);
+            aTimer?.Dispose();
             aTimer = null;
             aTimer = new System.Timers.Timer(1000);
             aTimer.Elapsed += new ElapsedEventHandler(OnTimedEvent);
@@ -486,6 +511,7 @@ namespace 会议倒计时器_cj
             over_flag = 0;
             dt = System.DateTime.Now.AddMinutes(90);
             dt = dt.AddSeconds(1);
+            aTimer?.Dispose();
             aTimer = null;
             aTimer = new System.Timers.Timer(1000);
             aTimer.Elapsed += new ElapsedEventHandler(OnTimedEvent);
@@ -500,6 +526,7 @@ namespace 会议倒计时器_cj
             over_flag = 0;
             dt = System.DateTime.Now.AddMinutes(100);
             dt = dt.AddSeconds(1);
+            aTimer?.Dispose();
             aTimer = null;
             aTimer = new System.Timers.Timer(1000);
             aTimer.Elapsed += new ElapsedEventHandler(OnTimedEvent);
@@ -514,6 +541,7 @@ namespace 会议倒计时器_cj
             over_flag = 0;
             dt = System.DateTime.Now.AddMinutes(120);
             dt = dt.AddSeconds(1);
+            aTimer?.Dispose();
             aTimer = null;
             aTimer = new System.Timers.Timer(1000);
             aTimer.Elapsed += new ElapsedEventHandler(OnTimedEvent);
@@ -557,6 +585,7 @@ namespace 会议倒计时器_cj
             // straight away.
             dt = System.DateTime.Now.AddMinutes(mi);
             dt = dt.AddSeconds(1 + s);
+            aTimer?.Dispose();
             aTimer = null;
             aTimer = new System.Timers.Timer(1000);
             aTimer.Elapsed += new ElapsedEventHandler(OnTimedEvent);
@@ -592,6 +621,7 @@ namespace 会议倒计时器_cj
             over_flag = 0;
             dt = System.DateTime.Now.AddMinutes(0);
             dt = dt.AddSeconds(0);
+            aTimer?.Dispose();
             aTimer = null;
             aTimer = new System.Timers.Timer(1000);
             aTimer.Elapsed += new ElapsedEventHandler(OnTimedEvent);
@@ -726,7 +756,7 @@ namespace 会议倒计时器_cj
                 // Splitting TotalMinutes at '.' truncates toward zero, so minutes above 59 are
                 // kept rather than rolling into hours. Example: 75 minutes 20 seconds gives "75"
                 // and "20", shown as 75:20.
-                String ShortMin = ts.TotalMinutes.ToString();
+                String ShortMin = ts.TotalMinutes.ToString(System.Globalization.CultureInfo.InvariantCulture);
                 String[] ShortMinSp = ShortMin.Split('.');
                 ShortMin = ShortMinSp[0];
                 // Pads single digits to two. A negative span under one minute gives "-0", which
@@ -812,7 +842,7 @@ namespace 会议倒计时器_cj
             {
                 ts = dt - System.DateTime.Now;
                 String ShortSec = ts.Seconds.ToString();
-                String ShortMin = ts.TotalMinutes.ToString();
+                String ShortMin = ts.TotalMinutes.ToString(System.Globalization.CultureInfo.InvariantCulture);
                 String[] ShortMinSp = ShortMin.Split('.');
                 ShortMin = ShortMinSp[0];
                 if (Int32.Parse(ShortMin) < 10 && Int32.Parse(ShortMin) > -10)
@@ -876,6 +906,7 @@ namespace 会议倒计时器_cj
                     // the full interval.
                     dt = System.DateTime.Now.AddMinutes(tomato_times[tomato_index]);
                     dt = dt.AddSeconds(1);
+                    aTimer?.Dispose();
                     aTimer = null;
                     aTimer = new System.Timers.Timer(1000);
                     aTimer.Elapsed += new ElapsedEventHandler(OnTimedEvent);
@@ -957,7 +988,7 @@ namespace 会议倒计时器_cj
 
         /// <summary>
         /// Compares the dash-separated numeric parts of the remote text with the local version
-        /// string, left to right, and stops at the first remote part that is larger. Any failure,
+        /// string, left to right, and stops at the first part that differs. Any failure,
         /// whether network, parsing or a mismatched number of parts, is ignored, so start-up
         /// continues without any prompt.
         /// </summary>
@@ -973,6 +1004,7 @@ namespace 会议倒计时器_cj
                 httpResponse = (HttpWebResponse)httpWebRequest.GetResponse();
                 StreamReader reader = new StreamReader(httpResponse.GetResponseStream(), Encoding.UTF8);
                 string content = reader.ReadToEnd();
+                reader.Close();
                 string[] cv = content.Split('-');
                 string[] cv_local = version.Split('-');
                 bool isnew = false;
@@ -983,6 +1015,10 @@ namespace 会议倒计时器_cj
                     if (local < n)
                     {
                         isnew = true;
+                        break;
+                    }
+                    if (local > n)
+                    {
                         break;
                     }
                 }
@@ -1109,6 +1145,7 @@ namespace 会议倒计时器_cj
             lb = 3;
             dt = System.DateTime.Now.AddMinutes(tomato_times[tomato_index]);
             dt = dt.AddSeconds(1);
+            aTimer?.Dispose();
             aTimer = null;
             aTimer = new System.Timers.Timer(1000);
             aTimer.Elapsed += new ElapsedEventHandler(OnTimedEvent);
