@@ -93,7 +93,7 @@ namespace 会议倒计时器_cj
 
             // The update check runs synchronously on the UI thread, before the timer starts, so a
             // slow network delays the first display.
-            CheckVesion();
+            CheckVersion();
 
             lb = 1;
             over_flag = 0;
@@ -992,7 +992,7 @@ namespace 会议倒计时器_cj
         /// whether network, parsing or a mismatched number of parts, is ignored, so start-up
         /// continues without any prompt.
         /// </summary>
-        private void CheckVesion()
+        private void CheckVersion()
         {
 
             try
