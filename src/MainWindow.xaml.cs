@@ -125,7 +125,7 @@ namespace 会议倒计时器_cj
 
             // Keys are caught at window level, so Space works when the window has focus even if
             // the label does not.
-            this.KeyDown += labelTime_KeyDown;
+            this.KeyDown += Window_KeyDown;
         }
         private void label_MouseLeftButtonDown(object sender, MouseButtonEventArgs e)
         {
@@ -1056,7 +1056,7 @@ namespace 会议倒计时器_cj
         }
 
 
-        private void labelTime_KeyDown(object sender, KeyEventArgs e)
+        private void Window_KeyDown(object sender, KeyEventArgs e)
         {
             // Pause is ignored in clock mode, where there is no countdown to freeze.
             if (e.Key == Key.Space&&lb!=1)
