@@ -1000,8 +1000,7 @@ namespace 会议倒计时器_cj
                 string url = "https://code.example/timer/raw/main/version.txt";
                 HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create(url);
                 httpWebRequest.Method = "GET";
-                HttpWebResponse httpResponse = null;
-                httpResponse = (HttpWebResponse)httpWebRequest.GetResponse();
+                HttpWebResponse httpResponse = (HttpWebResponse)httpWebRequest.GetResponse();
                 StreamReader reader = new StreamReader(httpResponse.GetResponseStream(), Encoding.UTF8);
                 string content = reader.ReadToEnd();
                 reader.Close();
